@@ -29,6 +29,10 @@ public class Generic_fun : MonoBehaviour {
         yield return new WaitForSeconds(2.1f);
         iTween.MoveTo(contan, iTween.Hash("y", 0f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 2f));
     }
+	// A flavour button's tap can only call a void method; this starts the scoop for flavour n.
+	public void Buton_Click(int n){
+		StartCoroutine (Buton_Fun (n));
+	}
 	/// <summary>
 	/// n is the 1-based flavour number (1 to 9); every array is indexed with n-1. The full run
 	/// lasts about 2.5+0.5+1+1.2+1 = 6.2 s before delivery is allowed.
