@@ -172,9 +172,10 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Turns by the given angles; each is taken within a turn first, as a rotation is.</summary>
 		public void Rotate(float x, float y, float z)
 		{
-			localEulerAngles = angles + new Vector3(x, y, z);
+			localEulerAngles = angles + new Vector3(Wrap(x), Wrap(y), Wrap(z));
 		}
 
 		static float Wrap(float degrees) => (degrees % 360f + 360f) % 360f;
