@@ -337,6 +337,7 @@ namespace UnityEngine
 		public static Action<object> LevelLoader;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static object pendingLevel;
+		static int frames;
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
@@ -359,13 +360,13 @@ namespace UnityEngine
 			routines.Clear();
 			PlayerPrefs.ints.Clear();
 			pendingLevel = null;
-			Time.time = 0f;
+			Time.time = frames = 0;
 		}
 
 		public static void Step()
 		{
 			Time.deltaTime = FrameTime;
-			Time.time += FrameTime;
+			Time.time = ++frames * FrameTime;
 			List<MonoBehaviour> scripts = objects.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
 			foreach (MonoBehaviour script in scripts.Where(script => Runs(script) && !script.started))
 			{

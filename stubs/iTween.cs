@@ -87,7 +87,7 @@ public class iTween : MonoBehaviour
 	void Update()
 	{
 		elapsed += Time.deltaTime;
-		if (elapsed >= duration)
+		if (elapsed >= duration - 0.0001f)
 		{
 			Value = to;
 			Destroy(this);

@@ -51,16 +51,24 @@ public class SelectTests : Play
 	}
 
 	[Fact]
-	public void TheLoadingSceneSpinsAndLoadsSceneNumber()
+	public void TheLoadingSceneLoadsSceneNumber()
+	{
+		Host.Open("icecream");
+		Do("tap character1", "tap character2", "wait 1.9");
+		Assert.DoesNotContain("LoadLevel 3", output.ToString());
+		Do("wait 0.2");
+		Assert.Contains("LoadLevel 3", output.ToString());
+		Assert.True(Obj("deliver"));
+	}
+
+	[Fact]
+	public void TheSpinnerTurnsEveryFrame()
 	{
 		Host.Open("icecream");
 		Do("tap character1", "tap character2", "wait 1.1");
 		float angle = Obj("spinner").transform.localEulerAngles.z;
 		Do("wait 0.02");
 		Assert.NotEqual(angle, Obj("spinner").transform.localEulerAngles.z);
-		Do("wait 1");
-		Assert.Contains("LoadLevel 3", output.ToString());
-		Assert.True(Obj("deliver"));
 	}
 
 	[Fact]
