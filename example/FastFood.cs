@@ -6,9 +6,7 @@ public static partial class Scenes
 	{
 		Shared shared = Level(8f);
 		FastFood_Character character = Obj("character").AddComponent<FastFood_Character>();
-		character._Characters = shared.customers;
-		character.item = Row("order", 7, go => go.Hidden());
-		character.callout = Row("callout", 7, Shrunk);
+		Orders(character, shared, 7);
 		character.clip = Row("order_sound", 7, go => go.With<AudioSource>());
 		Particles("Steam");
 		Obj("deliver_hand", 1.69f, 0.5f).Sprite(false);

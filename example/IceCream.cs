@@ -38,7 +38,7 @@ public static partial class Scenes
 		fun.pointarray = buttons;
 		fun.flayourarray = flavours.Select(flavour => Obj(flavour + "_flavour", 0f, 0f, spoon).Sprite().Hidden()).ToArray();
 		fun.spoon = spoon;
-		fun.end_pos = flavours.Select(flavour => new Vector3(0f, -0.5f, 0f)).ToArray();
+		fun.end_pos = Enumerable.Repeat(new Vector3(0f, -0.5f, 0f), 9).ToArray();
 		fun.end_pos1 = spoon.transform.position;
 		fun.hand = vanila_hand;
 		fun.points = Row("point", 6, go => go.Box());

@@ -6,9 +6,7 @@ public static partial class Scenes
 	{
 		Shared shared = Level(8f);
 		pizza_Character character = Obj("character").AddComponent<pizza_Character>();
-		character._Characters = shared.customers;
-		character.item = Row("order", 3, go => go.Hidden());
-		character.callout = Row("callout", 3, Shrunk);
+		Orders(character, shared, 3);
 		foreach (string sound in new[] { "mushroom_sound", "margherita_sound", "pepperoni_sound" })
 			Obj(sound).With<AudioSource>();
 		Particles("Steam");

@@ -75,6 +75,14 @@ public static partial class Scenes
 		return shared;
 	}
 
+	/// <summary>The customer's script and its order board: count items, shown one at a time, each with a callout that grows in.</summary>
+	static void Orders(dynamic character, Shared shared, int count)
+	{
+		character._Characters = shared.customers;
+		character.item = Row("order", count, go => go.Hidden());
+		character.callout = Row("callout", count, Shrunk);
+	}
+
 	static void Camera(GameObject parent)
 	{
 		Obj("tk2dCamera", 0f, 0f, parent, "MainCamera").With<tk2dCamera>().With<Camera>();

@@ -406,7 +406,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the script's method of that name at any visibility; one that returns IEnumerator runs as a coroutine.</summary>
-		public static void Send(MonoBehaviour script, string methodName, params object[] args)
+		internal static void Send(MonoBehaviour script, string methodName, params object[] args)
 		{
 			var key = (script.GetType(), methodName, args.Length);
 			if (!methods.TryGetValue(key, out MethodInfo method))
