@@ -89,7 +89,7 @@ public static class Host
 				}
 				return null;
 			case "hold":
-				if (words.Length == 3 && Touchable(go) && taps.ContainsKey(go))
+				if (words.Length == 3 && Touchable(go) && releases.ContainsKey(go))
 				{
 					taps[go]();
 					Player.Run(Number(words[2]));
@@ -112,8 +112,7 @@ public static class Host
 
 	/// <summary>The object of that name, a live one first; a name may leave out trailing spaces.</summary>
 	static GameObject Named(string name) =>
-		Player.All.Where(go => go.name == name).Concat(Player.All.Where(go => go.name.TrimEnd() == name))
-			.OrderByDescending(go => go.activeInHierarchy).FirstOrDefault();
+		Player.All.Where(go => go.name.TrimEnd() == name).OrderByDescending(go => go.activeInHierarchy).FirstOrDefault();
 
 	/// <summary>A pointer reaches an object only while it is active and its collider, if it has one, is on.</summary>
 	static bool Touchable(GameObject go)
