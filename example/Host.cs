@@ -15,6 +15,8 @@ public static class Host
 	public static bool Ended;
 	static readonly Dictionary<GameObject, Action> taps = new Dictionary<GameObject, Action>();
 	static readonly Dictionary<GameObject, Action> releases = new Dictionary<GameObject, Action>();
+	/// <summary>The target each object last entered; a collider that stays inside a trigger does not enter it again.</summary>
+	static readonly Dictionary<GameObject, GameObject> entered = new Dictionary<GameObject, GameObject>();
 
 	/// <summary>Starts the game afresh on the character select scene; scene 3 will be LEVEL.</summary>
 	public static void Open(string level)
@@ -22,6 +24,7 @@ public static class Host
 		Player.Reset();
 		taps.Clear();
 		releases.Clear();
+		entered.Clear();
 		Level = level;
 		Ended = false;
 		Player.LevelLoader = Load;
@@ -61,18 +64,20 @@ public static class Host
 		releases[button] = release;
 	}
 
+	const string Actions = "actions: tap NAME, hold NAME SECONDS, drop NAME TARGET, wait SECONDS, show NAME";
+
 	public static string Do(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0)
 			return null;
-		if (words[0] == "wait" && words.Length == 2)
+		if (words[0] == "wait" && words.Length == 2 && Number(words[1], out float seconds))
 		{
-			Player.Run(Number(words[1]));
+			Player.Run(seconds);
 			return null;
 		}
 		if (words.Length < 2 || !new[] { "tap", "hold", "drop", "show" }.Contains(words[0]))
-			return "actions: tap NAME, hold NAME SECONDS, drop NAME TARGET, wait SECONDS, show NAME";
+			return Actions;
 		GameObject go = Named(words[1]);
 		if (go == null)
 			return "no object " + words[1];
@@ -89,10 +94,12 @@ public static class Host
 				}
 				return null;
 			case "hold":
-				if (words.Length == 3 && Touchable(go) && releases.ContainsKey(go))
+				if (words.Length != 3 || !Number(words[2], out float held))
+					return Actions;
+				if (Touchable(go) && releases.ContainsKey(go))
 				{
 					taps[go]();
-					Player.Run(Number(words[2]));
+					Player.Run(held);
 					releases[go]();
 				}
 				return null;
@@ -105,7 +112,8 @@ public static class Host
 					Input.mousePosition = target.transform.position;
 					go.SendMessage("OnMouseDrag");
 				}
-				Player.TriggerEnter(go, target);
+				if (!entered.TryGetValue(go, out GameObject last) || last != target)
+					entered[go] = Player.TriggerEnter(go, target) ? target : null;
 				return null;
 		}
 	}
@@ -145,5 +153,5 @@ public static class Host
 
 	static string OnOff(bool on) => on ? "on" : "off";
 
-	static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+	static bool Number(string word, out float value) => float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 }

@@ -393,16 +393,17 @@ namespace UnityEngine
 				Step();
 		}
 
-		/// <summary>a enters b's trigger: both sides hear of it while both are live with colliders on.</summary>
-		public static void TriggerEnter(GameObject a, GameObject b)
+		/// <summary>a enters b's trigger: both sides hear of it while both are live with colliders on. Says whether it entered.</summary>
+		public static bool TriggerEnter(GameObject a, GameObject b)
 		{
 			Collider colliderA = a.GetComponent<Collider>(), colliderB = b.GetComponent<Collider>();
 			if (!a.activeInHierarchy || !b.activeInHierarchy || !colliderA || !colliderB || !colliderA.enabled || !colliderB.enabled)
-				return;
+				return false;
 			foreach (MonoBehaviour script in b.components.OfType<MonoBehaviour>().ToList())
 				Send(script, "OnTriggerEnter", colliderA);
 			foreach (MonoBehaviour script in a.components.OfType<MonoBehaviour>().ToList())
 				Send(script, "OnTriggerEnter", colliderB);
+			return true;
 		}
 
 		/// <summary>Calls the script's method of that name at any visibility; one that returns IEnumerator runs as a coroutine.</summary>

@@ -157,8 +157,7 @@ public class TraditionalTests : Play
 		Assert.True(Active("customer2"));
 	}
 
-	[Fact]
-	public void TheSushiTrayCountsTheDishOnlyAtTheThirdPiece()
+	static void SushiOnTheTray()
 	{
 		Open("sushi");
 		Do(vegetables);
@@ -166,6 +165,12 @@ public class TraditionalTests : Play
 		Assert.True(Active("rice_done"));
 		Assert.True(Playing("steam2"));
 		Do("drop sushi_final tray", "wait 7.7");
+	}
+
+	[Fact]
+	public void TheSushiTrayCountsTheDishOnlyAtTheThirdPiece()
+	{
+		SushiOnTheTray();
 		At(-0.423f, -0.278f, Obj("sushi_onion").transform.localPosition);
 		Assert.False(Active("sushi_final"));
 		Assert.True(Active("sushi_outer"));
@@ -177,5 +182,16 @@ public class TraditionalTests : Play
 		Assert.True(Active("customer2"));
 		Assert.False(Active("pieces_hand"));
 		Assert.True(Active("roti_hand"));
+	}
+
+	[Fact]
+	public void APieceDroppedTwiceOnTheTrayIsCountedOnce()
+	{
+		SushiOnTheTray();
+		Do("drop sushi1 tray", "drop sushi1 tray", "wait 3", "drop sushi2 tray", "wait 3");
+		Assert.False(Active("customer2"));
+		Do("drop sushi3 tray", "wait 3");
+		Assert.Equal(1, GameManager.Instance.deal_success);
+		Assert.True(Active("customer2"));
 	}
 }
