@@ -112,7 +112,7 @@ public static class Host
 					Input.mousePosition = target.transform.position;
 					go.SendMessage("OnMouseDrag");
 				}
-				if (!entered.TryGetValue(go, out GameObject last) || last != target)
+				if (entered.GetValueOrDefault(go) != target)
 					entered[go] = Player.TriggerEnter(go, target) ? target : null;
 				return null;
 		}
