@@ -7,7 +7,7 @@ public class BtnSoundManager : MonoBehaviour
     public AudioClip[] _BtnSound;
     void Start()
     {
-        if (Instance == null)
+        if (instance == null)
         {
             DontDestroyOnLoad(this);
             Instance = this;

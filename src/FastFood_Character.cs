@@ -56,16 +56,15 @@ public class FastFood_Character : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// item_num may have been reset to 0 by the time this runs, in which case the loop does
-	/// nothing.
+	/// Takes the order shown before its first wait, as Generic_Method resets item_num to 0 after
+	/// the seventh; that order's callout grows in and hides 4 s later.
 	/// </summary>
 	IEnumerator wait_callout(float WaitTime)
 	{
+		int shown = item_num;
 		yield return new WaitForSeconds (WaitTime);
-		for (int i = 0; i < item_num; i++) {
-			iTween.ScaleTo (callout [item_num - 1], iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 1f));
-			yield return new WaitForSeconds (4f);
-			callout [item_num - 1].SetActive (false);
-		}
+		iTween.ScaleTo (callout [shown - 1], iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 1f));
+		yield return new WaitForSeconds (4f);
+		callout [shown - 1].SetActive (false);
 	}
 }

@@ -13,7 +13,7 @@ public class RotationZ : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The angle step is speed times 100000 per frame and does not scale with frame time.
-		transform.Rotate(0,0,speed*100000f);
+		// speed is in degrees a second, so the step scales with frame time.
+		transform.Rotate(0,0,speed*Time.deltaTime);
 	}
 }

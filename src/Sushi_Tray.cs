@@ -120,11 +120,12 @@ public class Sushi_Tray : MonoBehaviour
         if (value == 3)
         {
             hand3.SetActive(false);
+            // Reset here, so the checks still pending from the same tray see less than 3.
+            value = 0;
             GameManager.Instance.deal_success += 1;
             if (GameManager.Instance.istrue == true)
             {
                 GameManager.Instance.istrue = false;
-                value = 0;
                 // Stored character ids are 1-based. They must lie between 1 and
                 // _Characters.Length, or the index is out of range.
                 _Characters[PlayerPrefs.GetInt("character1") - 1].SetActive(false);

@@ -71,6 +71,7 @@ public class character_select : MonoBehaviour {
 
 		else if (_CharacterCount == 2) {
 			PlayerPrefs.SetInt ("character2", a);
+			_CharacterCount = _CharacterCount + 1;
 				character [a - 1].GetComponent<Animator> ().enabled = false;
 				character [a - 1].transform.localScale = new Vector3 (1.1f, 1.1f, 1.1f);
 				character [a - 1].GetComponent<BoxCollider> ().enabled = false;

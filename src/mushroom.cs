@@ -12,8 +12,8 @@ public class mushroom : MonoBehaviour
     public GameObject souce_layer, dough,hand1,hand2,hand3;
 
     /// <summary>
-    /// Static, so it is shared by every instance and survives scene reloads; Active_hand resets it
-    /// to 0 only after reaching 5.
+    /// Static, so it is shared by every instance and survives scene reloads; Start resets it on each
+    /// scene start and Active_hand after it reaches 5.
     /// </summary>
     public static int value;
 
@@ -22,7 +22,7 @@ public class mushroom : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        value = 0;
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ public class peproni_piza : MonoBehaviour
     public GameObject souce_layer, dough, hand1, hand2, hand3;
 
     /// <summary>
-    /// Static and separate from mushroom.value; reset to 0 only when it reaches 4.
+    /// Static and separate from mushroom.value; reset to 0 on each scene start and when it reaches 4.
     /// </summary>
     public static int value;
 
@@ -20,7 +20,7 @@ public class peproni_piza : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        value = 0;
     }
 
     /// <summary>

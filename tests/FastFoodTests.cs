@@ -26,8 +26,18 @@ public class FastFoodTests : Play
 		Get<FastFood_Character>("character").Generic_Method();
 		Assert.True(Active("order7"));
 		Assert.Equal(0, FastFood_Character.item_num);
+		Do("wait 1.2");
+		Assert.Equal(1f, Obj("callout7").transform.localScale.x);
+		Do("wait 3");
 		Get<FastFood_Character>("character").Generic_Method();
 		Assert.True(Active("order1"));
+		Do("wait 4.2");
+		Get<FastFood_Character>("character").Generic_Method();
+		Do("wait 5");
+		Get<FastFood_Character>("character").Generic_Method();
+		Do("wait 3.5");
+		// Order 2's callout went 4 s after it came and took nothing of order 3's with it.
+		Assert.True(Active("callout3"));
 	}
 
 	[Fact]

@@ -57,6 +57,19 @@ public class PizzaTests : Play
 	}
 
 	[Fact]
+	public void ALevelStartedAgainCountsItsToppingsAfresh()
+	{
+		Open("pizza");
+		Do("drop mushroom_source mushroom_base", "drop peproni_source peproni_base", "wait 7.6",
+			"drop mushroom_tommato mushroom_base", "drop mushroom_capsium mushroom_base", "drop peproni_tommato peproni_base");
+		Application.LoadLevel(3);
+		Do("wait 0.02", "drop mushroom_source mushroom_base", "drop peproni_source peproni_base", "wait 7.6",
+			"drop mushroom_tommato mushroom_base", "drop peproni_tommato peproni_base");
+		Assert.False(ColliderOn("mushroom_dough"));
+		Assert.False(ColliderOn("peproni_dough"));
+	}
+
+	[Fact]
 	public void AToppingBeforeTheSauceIsIgnored()
 	{
 		Open("pizza");

@@ -21,6 +21,7 @@ public abstract class Play
 		Tradionional_character.item_num = 0;
 		mushroom.value = 0;
 		peproni_piza.value = 0;
+		BtnSoundManager.instance = null;
 		Console.SetOut(output);
 	}
 

@@ -79,6 +79,11 @@ public class SelectTests : Play
 		AudioSource sound = Get<AudioSource>("BtnSoundManager");
 		Assert.Equal(3, sound.played.Count);
 		Assert.All(sound.played, clip => Assert.StartsWith("btn_sound", clip));
+		// The select scene loaded again, as on a return from the menu: its own manager does not stay.
+		Scenes.CharacterSelect();
+		Application.LoadLevel("LoadingScene");
+		Do("wait 0.02");
+		Assert.Single(Player.All, go => go.name == "BtnSoundManager");
 	}
 
 	[Fact]

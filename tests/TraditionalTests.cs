@@ -157,9 +157,14 @@ public class TraditionalTests : Play
 		Assert.True(Active("customer2"));
 	}
 
-	static void SushiOnTheTray()
+	static void SushiOnTheTray(bool thaliFirst = false)
 	{
 		Open("sushi");
+		if (thaliFirst)
+		{
+			Roti();
+			Do("wait 17");
+		}
 		Do(vegetables);
 		Do("drop sushi_rice handi_trigger", "wait 12.6");
 		Assert.True(Active("rice_done"));
@@ -193,5 +198,13 @@ public class TraditionalTests : Play
 		Do("drop sushi3 tray", "wait 3");
 		Assert.Equal(1, GameManager.Instance.deal_success);
 		Assert.True(Active("customer2"));
+	}
+
+	[Fact]
+	public void SushiPiecesPlacedTogetherAfterTheThaliCompleteTheRound()
+	{
+		SushiOnTheTray(true);
+		Do("drop sushi1 tray", "drop sushi2 tray", "drop sushi3 tray", "wait 7.3");
+		Assert.True(Active("complete"));
 	}
 }
