@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class BtnSoundManager : MonoBehaviour
 {
-    private BtnSoundManager Instance;
     public static BtnSoundManager instance;
     public AudioClip[] _BtnSound;
     void Start()
@@ -10,7 +9,6 @@ public class BtnSoundManager : MonoBehaviour
         if (instance == null)
         {
             DontDestroyOnLoad(this);
-            Instance = this;
             instance = this;
         }
     }
@@ -23,7 +21,6 @@ public class BtnSoundManager : MonoBehaviour
     {
         // Integer Random.Range excludes its upper bound; every clip is reachable, but at least one
         // is needed.
-        int S = Random.Range(0, _BtnSound.Length);
-        GetComponent<AudioSource>().PlayOneShot(_BtnSound[S]);
+        GetComponent<AudioSource>().PlayOneShot(_BtnSound[Random.Range(0, _BtnSound.Length)]);
     }
 }
