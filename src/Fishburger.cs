@@ -35,7 +35,7 @@ public class Fishburger: MonoBehaviour {
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.012f, 0.116f, 0f);
 			hand2.SetActive (true);
-			fun ();
+			check_complete ();
 		
 		}
 		else if(other.name == "fishburgercapsuim"){
@@ -43,7 +43,7 @@ public class Fishburger: MonoBehaviour {
 			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play(); 
 			value = value + 1;
-			fun ();
+			check_complete ();
 			Destroy (other.GetComponent<Drag>());
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.012f, 0.244f, 0f);
@@ -55,7 +55,7 @@ public class Fishburger: MonoBehaviour {
 			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play(); 
 			value = value + 1;
-			fun ();
+			check_complete ();
 
 			Destroy (other.GetComponent<Drag>());
 			other.gameObject.transform.parent = plate.transform;
@@ -66,7 +66,7 @@ public class Fishburger: MonoBehaviour {
 			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play(); 
 			value = value + 1;
-			fun ();
+			check_complete ();
 			Destroy (other.GetComponent<Drag>());
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.012f, 0.116f, 0f);
@@ -80,7 +80,7 @@ public class Fishburger: MonoBehaviour {
 			other.gameObject.transform.localPosition = new Vector3 (-0.7f, 0.12f, 0f);
 
 			GameObject.Find ("fishburgerketchuplayer").GetComponent<Animator>().enabled = true;
-			fun ();
+			check_complete ();
 			yield return new WaitForSeconds (3f);
 			ketchuplayer.SetActive (true);
 			iTween.MoveTo (GameObject.Find("fishburgerketchup"),iTween.Hash("x",-5.11f,"y",1.37f,"islocal",true,"easetype",iTween.EaseType.linear,"time",1f));
@@ -102,7 +102,7 @@ public class Fishburger: MonoBehaviour {
 	/// <summary>
 	/// Five pieces: patty, capsicum, onion, olive and ketchup.
 	/// </summary>
-	void fun()
+	void check_complete()
 	{
 		if (value == 5) {
 			value = 0;

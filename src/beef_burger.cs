@@ -2,8 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
-/// Beef burger plate; every accepted piece adds one to the static value, and fun() clears the step
-/// at 7.
+/// Beef burger plate; every accepted piece adds one to the static value, and check_complete()
+/// clears the step at 7.
 /// </summary>
 public class beef_burger: MonoBehaviour {
 
@@ -43,7 +43,7 @@ public class beef_burger: MonoBehaviour {
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (-0.005f, 0.203f, 0f);
 			hand2.SetActive (true);
-			fun ();
+			check_complete ();
 
 
 			yield return new WaitForSeconds(3f);
@@ -53,7 +53,7 @@ public class beef_burger: MonoBehaviour {
 			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play(); 
 			value = value + 1;
-			fun ();
+			check_complete ();
 			Destroy (other.GetComponent<Drag>());
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.012f, 0.244f, 0f);
@@ -65,7 +65,7 @@ public class beef_burger: MonoBehaviour {
 			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play(); 
 			value = value + 1;
-			fun ();
+			check_complete ();
 			Destroy (other.GetComponent<Drag>());
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.012f, 0.416f, 0f);
@@ -77,7 +77,7 @@ public class beef_burger: MonoBehaviour {
 			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play(); 
 			value = value + 1;
-			fun ();
+			check_complete ();
 			Destroy (other.GetComponent<Drag>());
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.012f, 0.369f, 0f);
@@ -89,7 +89,7 @@ public class beef_burger: MonoBehaviour {
 			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play(); 
 			value = value + 1;
-			fun ();
+			check_complete ();
 			Destroy (other.GetComponent<Drag>());
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.012f, 0.244f, 0f);
@@ -99,7 +99,7 @@ public class beef_burger: MonoBehaviour {
 			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play(); 
 			value = value + 1;
-			fun ();
+			check_complete ();
 			Destroy (other.GetComponent<Drag>());
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.012f, 0.292f, 0f);
@@ -114,7 +114,7 @@ public class beef_burger: MonoBehaviour {
 			GameObject.Find ("beefburgerketchup").transform.localPosition = new Vector3 (-0.594f, 0.154f, 0f);
 
 			GameObject.Find ("beefburgerketchuplayer").GetComponent<Animator>().enabled = true;
-			fun ();
+			check_complete ();
 			yield return new WaitForSeconds (3f);
 			ketchuplayer.SetActive (true);
 			iTween.MoveTo (GameObject.Find("beefburgerketchup"),iTween.Hash("x",-5.11f,"y",1.37f,"islocal",true,"easetype",iTween.EaseType.linear,"time",1f));
@@ -139,7 +139,7 @@ public class beef_burger: MonoBehaviour {
 	/// <summary>
 	/// Seven pieces are needed: patty, onion, cheese, cucumber, tomato, leaf and ketchup.
 	/// </summary>
-	void fun()
+	void check_complete()
 	{
 		if (value == 7) {
 			value = 0;

@@ -37,7 +37,7 @@ public class hotdog_ketchup: MonoBehaviour {
 			other.gameObject.transform.parent = plate.transform;
 			other.transform.localPosition = new Vector3 (0.018f, -0.028f, 0f);
 			hand2.SetActive (true);
-			fun ();
+			check_complete ();
 		}
 		else if(other.name == "sausageketchuphotdogs"){
 		
@@ -49,7 +49,7 @@ public class hotdog_ketchup: MonoBehaviour {
 			GameObject.Find ("sausageketchuphotdogs").transform.localPosition = new Vector3 (-0.559f, 0.008f, 0f);
 
 			GameObject.Find ("sausageketchuphotdogslayer").GetComponent<Animator>().enabled = true;
-			fun ();
+			check_complete ();
 		
 			yield return new WaitForSeconds (3f);
 			ketchuplayer.SetActive (true);
@@ -72,7 +72,7 @@ public class hotdog_ketchup: MonoBehaviour {
 	/// <summary>
 	/// Two pieces finish the hot dog and hide the second hint hand.
 	/// </summary>
-	void fun()
+	void check_complete()
 	{
 		if (value == 2) {
 			value = 0;
