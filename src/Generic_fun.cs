@@ -41,7 +41,7 @@ public class Generic_fun : MonoBehaviour {
 		hit.gameObject.transform.position = butonarray[n-1].transform.position;
 		hit.Play ();
 		// All input is switched off first so another tap cannot start a second sequence.
-		my_fun ();
+		disable_inputs ();
 		hand.SetActive (false);
 		iTween.ScaleTo(butonarray[n-1],iTween.Hash("x",2f,"y",2f,"time",1f,"easetype",iTween.EaseType.linear));
 		// Order 10 brings the chosen tub in front while it is enlarged. It drops to -10 at the
@@ -106,7 +106,7 @@ public class Generic_fun : MonoBehaviour {
 		GameObject.Find ("deliver").GetComponent<BoxCollider> ().enabled = true;
         
     }
-	void my_fun(){
+	void disable_inputs(){
 		foreach (GameObject scope in GameObject.FindGameObjectsWithTag("scope")) {
 			scope.GetComponent<BoxCollider>().enabled = false;
 			scope.GetComponent<Animator> ().enabled = false;
