@@ -12,14 +12,14 @@ public class TimeManage : MonoBehaviour {
         // The bar tween and the countdown both use the starting time, so the bar empties as the
         // timer ends.
         iTween.ScaleTo(health, iTween.Hash("y", 0f, "easetype", iTween.EaseType.linear, "time",time));
-        StartTimmer();
+        CountDown();
     }
 	
 	// Update is called once per frame
 	void Update () {
-        StartTimmer();
+        CountDown();
 	}
-    void StartTimmer()
+    void CountDown()
     {
         if (time > 0)
         {
