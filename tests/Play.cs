@@ -19,8 +19,6 @@ public abstract class Play
 		FastFood_Character.item_num = 0;
 		pizza_Character.item_num = 0;
 		Tradionional_character.item_num = 0;
-		mushroom.value = 0;
-		peproni_piza.value = 0;
 		BtnSoundManager.instance = null;
 		Console.SetOut(output);
 	}
